@@ -1,5 +1,6 @@
 using System.IO;
 using System.Text;
+using WindowsFormsApplicationnnn;
 using Xunit;
 
 namespace HaxballZastave.Tests
@@ -35,6 +36,32 @@ namespace HaxballZastave.Tests
 
             Assert.Equal(Latin1("\0\u00bf\0\0\0\u0037" + string.Format(body, "de")), File.ReadAllBytes(file));
             Assert.Equal("Flag changed", form.labela.Text);
+        }
+
+        [Fact]
+        public void PickingACodeCreatesMissingFileFromTemplate()
+        {
+            var form = new Form1();
+            form.lista.SelectedItem = "fr";
+
+            byte[] expected = (byte[])Properties.Resources.ResourceManager.GetObject("UserOptions");
+            int index = Encoding.ASCII.GetString(expected).IndexOf("countryCode") + 13;
+            expected[index] = (byte)'f';
+            expected[index + 1] = (byte)'r';
+            Assert.Equal(expected, File.ReadAllBytes(Path.Combine(random, "www.haxball.com", "UserOptions.sol")));
+            Assert.Equal("Flag changed", form.labela.Text);
+        }
+
+        [Fact]
+        public void SavingWithoutFileWritesNothingAndReportsError()
+        {
+            var label = new System.Windows.Forms.Label();
+            Assert.False(FajlMendazer.KonstruisiURI("www.haxball.com"));
+            FajlMendazer.UpamtiNovuZastavu("de", label);
+
+            Assert.False(Directory.Exists(Path.Combine(random, "www.haxball.com")));
+            Assert.Equal(System.Drawing.Color.Yellow, label.ForeColor);
+            Assert.Equal("ERROR - flag not changed", label.Text);
         }
     }
 }
