@@ -16,14 +16,14 @@ namespace WindowsFormsApplicationnnn
             string random = "";
 
             string[] folders;
-            folders = System.IO.Directory.GetDirectories(AppFolder, "*");
+            folders = System.IO.Directory.Exists(AppFolder) ? System.IO.Directory.GetDirectories(AppFolder, "*") : new string[0];
             // Only the last directory in the list is kept as the shared-objects folder.
             foreach (var item in folders)
             {
                 random = item;
             }
-            AppFolder = random + "\\";
-            if (System.IO.File.Exists(AppFolder + Putanja + ImeFajla))
+            AppFolder = random == "" ? null : random + "\\";
+            if (AppFolder != null && System.IO.File.Exists(AppFolder + Putanja + ImeFajla))
             {
                 return true;
             }
@@ -35,6 +35,12 @@ namespace WindowsFormsApplicationnnn
 
         public static void KreirajNovFajl(string drzava, System.Windows.Forms.Label referencaLabele)
         { // PROVERI DA LI PUTANJA postoji, ako ne postoji napravi je.
+            if (AppFolder == null)
+            {
+                referencaLabele.ForeColor = System.Drawing.Color.Yellow;
+                referencaLabele.Text = "ERROR - flag not changed";
+                return;
+            }
             // The bundled template is used when the game has no settings file yet.
             byte[] UserOptions = HaxballZastave.Properties.Resources.ResourceManager.GetObject("UserOptions") as byte[];
             string trenutna = System.Text.Encoding.GetEncoding(standard).GetString(UserOptions);

@@ -62,6 +62,13 @@ namespace HaxballZastave.Tests
             Assert.False(Directory.Exists(Path.Combine(random, "www.haxball.com")));
             Assert.Equal(System.Drawing.Color.Yellow, label.ForeColor);
             Assert.Equal("ERROR - flag not changed", label.Text);
+
+            string sharedObjects = Path.GetDirectoryName(random);
+            Directory.Delete(sharedObjects, true);
+            var form = new Form1();
+            form.lista.SelectedItem = "de";
+            Assert.False(Directory.Exists(sharedObjects));
+            Assert.Equal("ERROR - flag not changed", form.labela.Text);
         }
     }
 }
