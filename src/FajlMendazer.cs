@@ -66,7 +66,7 @@ namespace WindowsFormsApplicationnnn
 
         public static void UpamtiNovuZastavu(string drzava, System.Windows.Forms.Label referencaLabele) 
         {
-            if (System.IO.File.Exists(AppFolder + Putanja + ImeFajla))
+            if (System.IO.File.Exists(AppFolder + Putanja + ImeFajla) && System.IO.File.ReadAllText(AppFolder + Putanja + ImeFajla, System.Text.Encoding.GetEncoding(standard)).Contains("countryCode"))
                 {
                     System.IO.FileStream input = new System.IO.FileStream(AppFolder + Putanja + ImeFajla, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     var temp = new byte[input.Length];
