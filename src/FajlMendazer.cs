@@ -71,16 +71,16 @@ namespace WindowsFormsApplicationnnn
                     System.IO.FileStream input = new System.IO.FileStream(AppFolder + Putanja + ImeFajla, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     var temp = new byte[input.Length];
                     input.Read(temp, 0, System.Convert.ToInt32(input.Length));
-                    string dogadjaj = System.Text.Encoding.GetEncoding(standard).GetString(temp);
-                    int indexZamene = dogadjaj.IndexOf("countryCode")+13;
-                    dogadjaj = dogadjaj.Remove(indexZamene,2).Insert(indexZamene, drzava);
+                    string trenutna = System.Text.Encoding.GetEncoding(standard).GetString(temp);
+                    int indexZamene = trenutna.IndexOf("countryCode")+13;
+                    trenutna = trenutna.Remove(indexZamene,2).Insert(indexZamene, drzava);
                     input.Close();
 
                     // OpenOrCreate does not truncate, so writing text of the same length
                     // overwrites the file in place.
                     input = new System.IO.FileStream(AppFolder + Putanja + ImeFajla, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
                     System.IO.StreamWriter writer = new System.IO.StreamWriter(input, System.Text.Encoding.GetEncoding(standard)); // system io streamwriter
-                    writer.Write(dogadjaj);
+                    writer.Write(trenutna);
                     writer.Flush();
                     writer.Close();
                     input.Close();
